@@ -220,7 +220,7 @@ public class ChekpointHandler : MonoBehaviour {
 			if ( currentPoint >= container . waypoints . Count - 1 ) {
 				// IF THE CURRENT POINT IS THE LAST POINT, RESET THE POINT AND SET POINTER POSITION TO FIRST POINT.
 				currentPoint = 0 ;
-				Vector3 pos = container . waypoints [ currentPoint ] . transform . localPosition ;
+				Vector3 pos = container . waypoints [ currentPoint ] . transform . position ;
 				Quaternion rot = container . waypoints [ currentPoint ] . transform . rotation ;
 				transform . position = pos ;
 				transform . rotation = rot ;
@@ -234,7 +234,7 @@ public class ChekpointHandler : MonoBehaviour {
 				scoreAnim . Play ( "Score" ) ;
 				// The else branch ensures currentPoint + 1 is still a valid index.
 				currentPoint += 1 ;
-				Vector3 pos = container . waypoints [ currentPoint ] . transform . localPosition ;
+				Vector3 pos = container . waypoints [ currentPoint ] . transform . position ;
 				Quaternion rot = container . waypoints [ currentPoint ] . transform . rotation ;
 				transform . position = pos ;
 				transform . rotation = rot ;
