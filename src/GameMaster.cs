@@ -106,9 +106,9 @@ public class GameMaster : MonoBehaviour {
 			
 			// Counts down only while the gameplay panel shows.
 			TimeLeft -= Time . deltaTime ;
-			// For example, 125.4 seconds gives 2 minutes and 5.4 seconds, shown as 02:05.
-			float minutes = Mathf . Floor ( TimeLeft / 60 ) ;
-			float seconds = TimeLeft % 60 ;
+			// Rounded to whole seconds first: 125.4 seconds shows as 02:05, and 119.6 as 02:00.
+			float minutes = Mathf . Floor ( Mathf . Round ( TimeLeft ) / 60 ) ;
+			float seconds = Mathf . Round ( TimeLeft ) % 60 ;
 			TimerTex . text = string . Format ( "{0:00}:{1:00}" , minutes , seconds ) ;
 			damageText . text = damage . ToString ( ) ;
 			

@@ -30,12 +30,12 @@ public class HitGround : MonoBehaviour {
 		BlowDust ( ) ;
 	}
 	private void  FixedUpdate ( ) {
-		// isGrounded is overwritten for each wheel, so only the last wheel in the array decides
-		// it.
+		// Grounded while any wheel touches the ground: the first wheel that does ends the loop.
 		foreach ( WheelCollider item in wheelCol ) {
 			WheelHit hit ;
 			if ( item . GetGroundHit ( out hit ) ) {
 				isGrounded = true ;
+				break ;
 			} else {
 				isGrounded = false;
 			}

@@ -282,6 +282,9 @@ namespace UnityEngine {
 		public static float Floor ( float f ) {
 			return ( float ) Math . Floor ( f ) ;
 		}
+		public static float Round ( float f ) {
+			return ( float ) Math . Round ( f ) ;
+		}
 	}
 	
 	[AttributeUsage ( AttributeTargets . Field ) ]
