@@ -256,8 +256,8 @@ public class GameMaster : MonoBehaviour {
 	/// Reloads by build index. The static LevelNumberM is unchanged, so the same level replays.
 	/// </summary>
 	public void Restart ( ) {
-		AudioListener[] listenerss = FindObjectsOfType < AudioListener > ( ) ;
-		foreach ( AudioListener item in listenerss ) {
+		AudioListener[] listeners = FindObjectsOfType < AudioListener > ( ) ;
+		foreach ( AudioListener item in listeners ) {
 			item . enabled = true ;
 		}
 		
@@ -268,8 +268,8 @@ public class GameMaster : MonoBehaviour {
 		
 	}
 	public void MenuBack ( ) {
-		AudioListener[] listenerss = FindObjectsOfType < AudioListener > ( ) ;
-		foreach ( AudioListener item in listenerss ) {
+		AudioListener[] listeners = FindObjectsOfType < AudioListener > ( ) ;
+		foreach ( AudioListener item in listeners ) {
 			item . enabled = true ;
 		}
 		StartCoroutine ( AdShow ( "MainMenu" ) ) ;
