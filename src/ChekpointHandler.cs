@@ -220,10 +220,8 @@ public class ChekpointHandler : MonoBehaviour {
 			if ( currentPoint >= container . waypoints . Count - 1 ) {
 				// IF THE CURRENT POINT IS THE LAST POINT, RESET THE POINT AND SET POINTER POSITION TO FIRST POINT.
 				currentPoint = 0 ;
-				Vector3 pos = container . waypoints [ currentPoint ] . transform . position ;
-				Quaternion rot = container . waypoints [ currentPoint ] . transform . rotation ;
-				transform . position = pos ;
-				transform . rotation = rot ;
+				transform . position = container . waypoints [ currentPoint ] . transform . position ;
+				transform . rotation = container . waypoints [ currentPoint ] . transform . rotation ;
 			} else {
 				// IF NOT THE FINAL POINT, SET POINTER POSITION TO THE NEXT POINT.
 				//Score Methods
@@ -234,10 +232,8 @@ public class ChekpointHandler : MonoBehaviour {
 				scoreAnim . Play ( "Score" ) ;
 				// The else branch ensures currentPoint + 1 is still a valid index.
 				currentPoint += 1 ;
-				Vector3 pos = container . waypoints [ currentPoint ] . transform . position ;
-				Quaternion rot = container . waypoints [ currentPoint ] . transform . rotation ;
-				transform . position = pos ;
-				transform . rotation = rot ;
+				transform . position = container . waypoints [ currentPoint ] . transform . position ;
+				transform . rotation = container . waypoints [ currentPoint ] . transform . rotation ;
 				
 				
 			}

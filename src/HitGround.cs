@@ -19,7 +19,7 @@ public class HitGround : MonoBehaviour {
 		}
 		// Falls back to the object tagged Player. This throws if there is none.
 		if ( ! playerRigid ) {
-			playerRigid = ( GameObject . FindGameObjectWithTag ( "Player" ) . GetComponent < Rigidbody > ( ) ) ;
+			playerRigid = GameObject . FindGameObjectWithTag ( "Player" ) . GetComponent < Rigidbody > ( ) ;
 		}
 	}
 	
