@@ -1,4 +1,4 @@
-// One test for each job in JOBS.md, then the rules that the jobs rest on, each played through the
+// One test for each thing the game does, then the rules that it rests on, each played through the
 // example's scenes: a button is its public method, a trigger the truck's touch, time passes in frames.
 using System;
 using System.IO;
@@ -9,13 +9,13 @@ using Xunit;
 
 [assembly : CollectionBehavior ( DisableTestParallelization = true ) ]
 
-public class Jobs {
+public class GameTests {
 	StringWriter output = new StringWriter ( ) ;
 	
 	/// <summary>
 	/// Each test starts a new run of the game from a clean engine, at the menu.
 	/// </summary>
-	public Jobs ( ) {
+	public GameTests ( ) {
 		Console . SetOut ( output ) ;
 		Engine . Reset ( ) ;
 		LockingManagementMountain . LevelNumberM = 1 ;
